@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Start_Model : MonoBehaviour {
+	
+	void Start () 
+	{
+		Destroy(this.gameObject,20);
+	}
+}
