@@ -157,6 +157,7 @@ public class GameMind : MonoBehaviour
     {
 
         showLevelCleared = true;
+        HUD_levelCleared.ShowMesssage();
         LevelEnded = true;
         PauseGame = true;
         GameStats.Energy = -1;

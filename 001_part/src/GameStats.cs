@@ -109,6 +109,7 @@ public class GameStats : MonoBehaviour
 		}
 		comboFreqItem.Initialize ();
 		comboFreq=comboFreqItem.currentLifeTime;
+		if (PlayerPrefs.HasKey ("ComboFreq")) comboFreq = PlayerPrefs.GetInt ("ComboFreq");
 		print ("Combo Freq = "+comboFreq);
 		AchievmentsManager.SetAch ();
 	}

@@ -10,7 +10,7 @@ public tk2dBaseSprite[] Images ;
 	// Use this for initialization
 	void Start ()
 	{
-			for (int i = 0; i <= GameStats.LastChance; i++)
+			for (int i = 0; i < GameStats.LastChance; i++)
 			{
 				if (Images[i])
 				Images[i].gameObject.active = true;	

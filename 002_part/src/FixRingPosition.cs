@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class FixRingPosition : MonoBehaviour {
+public partial class FixRingPosition : MonoBehaviour {
 	public void Start() {
 	}
 	

@@ -1,0 +1,41 @@
+// Test helper: starts the game through the host as the program does, each test with fresh saved
+// data and a fixed random seed, and runs the host's input commands.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Play
+{
+	// Boots to the main menu with the given saved keys (name, value pairs).
+	public static void Boot(params object[] saved)
+	{
+		Environment.SetEnvironmentVariable("PLAYERPREFS", Path.Combine(Path.GetTempPath(), "game-tests-prefs.txt"));
+		PlayerPrefs.DeleteAll();
+		for (int i = 0; i < saved.Length; i += 2)
+		{
+			if (saved[i + 1] is float) PlayerPrefs.SetFloat((string)saved[i], (float)saved[i + 1]);
+			else PlayerPrefs.SetInt((string)saved[i], (int)saved[i + 1]);
+		}
+		UnityEngine.Random.seed = 1;
+		Input.acceleration = Vector3.zero;
+		Input.Release();
+		Program.Boot();
+		Run("wait 0.5");
+	}
+
+	// Runs the commands; returns what they printed.
+	public static List<string> Run(params string[] commands)
+	{
+		List<string> output = new List<string>();
+		foreach (string command in commands) output.AddRange(Program.Execute(command));
+		return output;
+	}
+
+	public static List<string> Screen { get { return Program.Show(); } }
+
+	public static bool Shows(string line) { return Screen.Contains(line); }
+}
