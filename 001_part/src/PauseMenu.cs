@@ -96,7 +96,7 @@ public class PauseMenu : MonoBehaviour
 	
 	void OnApplicationFocus(bool focus)
 	{
-		if(focus == false)
+		if(focus == false && PressCounter % 2 == 0)
 		{
 			PausePressed();
 		}
@@ -104,7 +104,7 @@ public class PauseMenu : MonoBehaviour
 	
 	void OnApplicationPause(bool pause)
 	{
-		if(pause == true)
+		if(pause == true && PressCounter % 2 == 0)
 		{
 			PausePressed();
 		}
@@ -112,7 +112,8 @@ public class PauseMenu : MonoBehaviour
 	
 	void OnApplicationQuit()
 	{
-		GameStats.WriteToPrefs();
+		if(!GameMind.LevelEnded)
+			GameStats.WriteToPrefs();
 	}
 	
 	void PausePressed()
@@ -169,6 +170,7 @@ public class PauseMenu : MonoBehaviour
 	void GoToLevelsMenu()
 	{
 		GameStats.WriteToPrefs();
+		CameraMovement.MenuToLoad = CameraMovement.Menu.nullMenu;
 		Instantiate(loading);
 		Application.LoadLevelAsync(1);
 	}

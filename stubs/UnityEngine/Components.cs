@@ -252,20 +252,22 @@ namespace UnityEngine
 		public void Emit(int count) { Array.Resize(ref particles, particles.Length + count); }
 	}
 
-	public class ParticleRenderer : Component
+	// A Renderer, as in Unity: the object's renderer is its particle renderer.
+	public class ParticleRenderer : Renderer
 	{
-		public bool enabled = true;
 	}
 
-	// A real GET in the background; HttpClient honours the http_proxy environment variable.
+	// A real GET in the background through the proxy in http_proxy at its creation (none when
+	// unset); game time waits for it: the answer, or the failure, is there when isDone is asked.
 	public sealed class WWW
 	{
 		readonly Task<string> request;
 		public WWW(string url)
 		{
+			string proxy = Environment.GetEnvironmentVariable("http_proxy");
 			request = Task.Run(async () =>
 			{
-				using (HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) })
+				using (HttpClient client = new HttpClient(new HttpClientHandler { UseProxy = !string.IsNullOrEmpty(proxy), Proxy = string.IsNullOrEmpty(proxy) ? null : new System.Net.WebProxy(proxy) }) { Timeout = TimeSpan.FromSeconds(10) })
 				{
 					HttpResponseMessage response = await client.GetAsync(url);
 					response.EnsureSuccessStatusCode();
@@ -273,7 +275,7 @@ namespace UnityEngine
 				}
 			});
 		}
-		public bool isDone { get { return request.IsCompleted; } }
+		public bool isDone { get { ((IAsyncResult)request).AsyncWaitHandle.WaitOne(); return true; } }
 		public string error { get { return !request.IsCompleted || request.Status == TaskStatus.RanToCompletion ? null : request.Exception.GetBaseException().Message; } }
 		public string text { get { return request.Status == TaskStatus.RanToCompletion ? request.Result : ""; } }
 	}

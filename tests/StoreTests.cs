@@ -1,0 +1,185 @@
+// Store (level 1), jobs 10 to 14: each opens the store from the main menu, taps its buy buttons
+// and reads the screen and the saved keys; then the rules the purchases rest on.
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using UnityEngine;
+using Xunit;
+
+public class StoreTests
+{
+	static void OpenStore(params object[] saved)
+	{
+		Play.Boot(saved);
+		Play.Run("tap Store", "wait 1");
+	}
+
+	static string Saved(string key) { return PlayerPrefs.HasKey(key) ? PlayerPrefs.GetInt(key).ToString() : "none"; }
+
+	// Runs the commands and returns what the game printed meanwhile.
+	static string Printed(params string[] commands)
+	{
+		TextWriter console = Console.Out;
+		StringWriter printed = new StringWriter();
+		Console.SetOut(printed);
+		try { Play.Run(commands); }
+		finally { Console.SetOut(console); }
+		return printed.ToString();
+	}
+
+	[Fact]
+	public void ItemUpgradeChargesSavesShowsAndTheGameUsesIt()
+	{
+		OpenStore("Currency", 1500);
+		Play.Run("tap BuyMagnet", "wait 0.1");
+		Assert.True(Play.Shows("text Currency: 1000"));
+		Assert.True(Play.Shows("text MagnetPrice: 1000"));
+		Assert.True(Play.Shows("text MagnetInfo: - Lasts 15 seconds\n- Upgrade to 20"));
+		Assert.Equal("1 1000", Saved("Magnetic") + " " + Saved("Currency"));
+		Play.Run("tap Back", "wait 1", "tap Play", "wait 2");
+		MagnetEffect magnet = UnityEngine.Object.FindObjectsOfType<MagnetEffect>()[0];
+		Assert.Equal(15, magnet.magneticItem.currentLifeTime);
+	}
+
+	[Fact]
+	public void MultiplierComboLastChanceSuperButtonAreBoughtAndTheGameUsesThem()
+	{
+		OpenStore("Currency", 3000);
+		Play.Run("tap BuyBaseMultiplier", "tap BuyCombo", "tap BuyLastChance", "tap BuySuperButton", "wait 0.1");
+		Assert.True(Play.Shows("text Currency: 500"));
+		Assert.True(Play.Shows("text BaseMultiplierInfo: - Combo starts at 2\n- Upgrade to 4"));
+		Assert.True(Play.Shows("text ComboInfo: - Combo every 65 Energy Units\n- Upgrade to 55"));
+		Assert.True(Play.Shows("text LastChanceInfo: - 1 last chance\n- Upgrade to 2"));
+		Assert.True(Play.Shows("text SuperButtonInfo: ACTIVE\nYou have 1"));
+		Assert.Equal("2 65 1 1", Saved("BaseMultiplier") + " " + Saved("ComboFreq") + " " + Saved("LastChance") + " " + Saved("SuperItemButton"));
+		Assert.Contains("Combo Freq = 65", Printed("tap Back", "wait 1", "tap Play", "wait 2"));
+		Assert.Equal("2 1", GameStats.itemsMultiplyer + " " + GameStats.LastChance);
+		Assert.True(Play.Shows("button SuperButton"));
+	}
+
+	[Fact]
+	public void RingIsBoughtSelectedAndShownInTheGame()
+	{
+		OpenStore("Currency", 1000);
+		Play.Run("tap Ring1", "wait 0.1");
+		Assert.True(Play.Shows("text Currency: 0"));
+		Assert.True(Play.Shows("text Ring1Price: Active") && Play.Shows("text Ring0Price: Use"));
+		Play.Run("tap Ring0", "tap Ring1");
+		Assert.Equal("1 1", Saved("Ring1") + " " + Saved("ActiveRing"));
+		Play.Run("tap Back", "wait 1", "tap Play", "wait 2");
+		Assert.True(Play.Shows("sprite Ring1: Ring1"));
+		Assert.False(Play.Shows("sprite Ring0: Ring0"));
+	}
+
+	[Fact]
+	public void TooFewUnitsIsRefusedAndRunsTheAlert()
+	{
+		OpenStore("Currency", 499);
+		Play.Run("tap BuyMagnet", "wait 3");
+		Assert.True(UnityEngine.Object.FindObjectsOfType<MenuSlider>()[0].transform.localPosition.y > 3297);
+		Assert.True(Play.Shows("text Currency: 499"));
+		Assert.True(Play.Shows("text MagnetPrice: 500"));
+		Assert.Equal("none 499", Saved("Magnetic") + " " + Saved("Currency"));
+	}
+
+	// A small web server on 127.0.0.1 answering every request with a page; returns its proxy URL.
+	static string Server()
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		Task.Run(() =>
+		{
+			while (true)
+				using (TcpClient client = listener.AcceptTcpClient())
+				{
+					NetworkStream stream = client.GetStream();
+					StreamReader request = new StreamReader(stream);
+					while (!string.IsNullOrEmpty(request.ReadLine())) { }
+					byte[] page = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 2\r\nConnection: close\r\n\r\nok");
+					stream.Write(page, 0, page.Length);
+				}
+		});
+		return "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
+	}
+
+	// Offline is a proxy on a closed port of 127.0.0.1.
+	static string ClosedPort()
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		return "http://127.0.0.1:" + port;
+	}
+
+	[Fact]
+	public void CoinsOfflineAlertOnlineUnpaidCreditsNothing()
+	{
+		OpenStore("Currency", 100);
+		try
+		{
+			Environment.SetEnvironmentVariable("http_proxy", ClosedPort());
+			Assert.Contains("alert: Failed | No internet connection | Ok", Printed("tap BuyCoins1000", "wait 1"));
+			Environment.SetEnvironmentVariable("http_proxy", Server());
+			string printed = Printed("tap BuyCoins1000", "wait 1");
+			Assert.Contains("billing: purchase of 1000 refused", printed);
+			Assert.DoesNotContain("alert:", printed);
+		}
+		finally { Environment.SetEnvironmentVariable("http_proxy", null); }
+		Assert.True(Play.Shows("text Currency: 100"));
+		Assert.Equal("100", Saved("Currency"));
+	}
+
+	[Fact]
+	public void PaidBillingCreditsTheUnits()
+	{
+		OpenStore("Currency", 100);
+		try
+		{
+			Environment.SetEnvironmentVariable("http_proxy", Server());
+			SocialMedia.billingPaid = true;
+			Play.Run("tap BuyCoins5000", "wait 1");
+		}
+		finally { SocialMedia.billingPaid = false; Environment.SetEnvironmentVariable("http_proxy", null); }
+		Assert.True(Play.Shows("text Currency: 5100"));
+		Assert.Equal("5100", Saved("Currency"));
+	}
+
+	[Fact]
+	public void PurchaseAtTheBalanceLeavesZeroAboveItIsRefused()
+	{
+		Play.Boot();
+		StoreManager.CurrencyVal = 500;
+		Assert.True(StoreManager.PurchaseOperaton(500));
+		Assert.Equal("0 0", StoreManager.CurrencyVal + " " + Saved("Currency"));
+		Assert.False(StoreManager.PurchaseOperaton(1));
+		Assert.Equal("0 0", StoreManager.CurrencyVal + " " + Saved("Currency"));
+	}
+
+	[Fact]
+	public void TilesReachingTheirLastLevelShowFullAndChargeNoMore()
+	{
+		OpenStore("Currency", 20000, "Sheild", 2, "BaseMultiplier", 8, "ComboFreq", 45, "LastChance", 2);
+		Play.Run("tap BuyShield", "tap BuyBaseMultiplier", "tap BuyCombo", "tap BuyLastChance", "wait 0.1");
+		Assert.True(Play.Shows("text Currency: " + (20000 - 2000 - 8000 - 4000 - 2000)));
+		Assert.True(Play.Shows("text ShieldInfo: - FULLY UPGRADED\n- Lasts 25 seconds"));
+		Assert.True(Play.Shows("text BaseMultiplierInfo: - FULLY UPGRADED\n- Combo starts at 10"));
+		Assert.True(Play.Shows("text LastChanceInfo: - FULLY UPGRADED\n- 3 last chances"));
+		foreach (string tile in new[] { "Shield", "BaseMultiplier", "Combo", "LastChance" }) Assert.True(Play.Shows("text " + tile + "Price: --"), tile);
+		Assert.Equal("3 10 35 3", Saved("Sheild") + " " + Saved("BaseMultiplier") + " " + Saved("ComboFreq") + " " + Saved("LastChance"));
+		Assert.Equal("3", Saved("ItemsUpgraded"));
+		Play.Run("tap BuyShield", "tap BuyBaseMultiplier", "tap BuyCombo", "tap BuyLastChance", "wait 0.1");
+		Assert.True(Play.Shows("text Currency: 4000"));
+	}
+
+	[Fact]
+	public void RingsSelectionRestoresTheSavedRing()
+	{
+		OpenStore("Ring2", 1, "ActiveRing", 2);
+		Assert.True(Play.Shows("text Ring2Price: Active") && Play.Shows("sprite Ring2Tick: Tick"));
+		Assert.True(Play.Shows("text Ring0Price: Use") && Play.Shows("text Ring1Price: 1000"));
+		Assert.False(Play.Shows("sprite Ring0Tick: Tick"));
+	}
+}
