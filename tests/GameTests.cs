@@ -36,16 +36,6 @@ public class GameTests
 	static RingMovement Ring { get { return GameObject.Find("Ring").GetComponent<RingMovement>(); } }
 	static T Get<T>() where T : Component { return UnityEngine.Object.FindObjectsOfType<T>()[0]; }
 
-	static string Printed(params string[] commands)
-	{
-		TextWriter console = Console.Out;
-		StringWriter printed = new StringWriter();
-		Console.SetOut(printed);
-		try { Play.Run(commands); }
-		finally { Console.SetOut(console); }
-		return printed.ToString();
-	}
-
 	[Fact]
 	public void PlayFliesScoresNoticesEvery250AndHardensThePath()
 	{
@@ -209,6 +199,8 @@ public class GameTests
 		Assert.Equal(score, PlayerPrefs.GetInt("HighScore"));
 		Assert.Equal(distance, PlayerPrefs.GetFloat("TotalDistance"));
 		Assert.True(PlayerPrefs.GetFloat("TotalTime") > 3);
+		Application.Broadcast("OnApplicationQuit", null);
+		Assert.Equal(10 + units, PlayerPrefs.GetInt("Currency"));
 		Play.Run("tap ToMenus", "wait 1", "tap Stats", "wait 1");
 		Assert.True(Play.Shows("text HighScore: " + score) && Play.Shows("text EnergyUnits: " + (10 + units)) && Play.Shows("text TotalDistance: " + distance));
 		foreach (string[] go in new[] { new[] { "ToAchievements", "button Back" }, new[] { "ToStore", "button BuyMagnet" }, new[] { "PlayAgain", "button Pause" } })
@@ -222,27 +214,6 @@ public class GameTests
 		Assert.True(Play.Shows("button Play"));
 	}
 
-	// A proxy on 127.0.0.1: answering 200 to everything, or (offline) a closed port.
-	static string Proxy(bool online)
-	{
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		string url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
-		if (!online) { listener.Stop(); return url; }
-		Task.Run(() =>
-		{
-			while (true)
-				using (TcpClient client = listener.AcceptTcpClient())
-				{
-					StreamReader request = new StreamReader(client.GetStream());
-					while (!string.IsNullOrEmpty(request.ReadLine())) { }
-					byte[] page = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 2\r\nConnection: close\r\n\r\nok");
-					client.GetStream().Write(page, 0, page.Length);
-				}
-		});
-		return url;
-	}
-
 	[Fact]
 	public void ShareChecksTheInternetThenAsksToSignIn()
 	{
@@ -250,11 +221,11 @@ public class GameTests
 		Crash();
 		try
 		{
-			Environment.SetEnvironmentVariable("http_proxy", Proxy(false));
-			Assert.Contains("alert: Failed | No internet connection | Ok", Printed("tap Facebook", "wait 8"));
-			Assert.Contains("alert: Failed | No internet connection | Ok", Printed("tap Twitter", "wait 8"));
-			Environment.SetEnvironmentVariable("http_proxy", Proxy(true));
-			string printed = Printed("tap Facebook", "wait 2", "tap Twitter", "wait 2");
+			Environment.SetEnvironmentVariable("http_proxy", Play.Proxy(false));
+			Assert.Contains("alert: Failed | No internet connection | Ok", Play.Printed("tap Facebook", "wait 8"));
+			Assert.Contains("alert: Failed | No internet connection | Ok", Play.Printed("tap Twitter", "wait 8"));
+			Environment.SetEnvironmentVariable("http_proxy", Play.Proxy(true));
+			string printed = Play.Printed("tap Facebook", "wait 2", "tap Twitter", "wait 2");
 			Assert.Contains("facebook: sign-in is not available", printed);
 			Assert.Contains("twitter: sign-in is not available", printed);
 			Assert.DoesNotContain("alert:", printed);

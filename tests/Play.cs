@@ -3,6 +3,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -38,4 +41,36 @@ public static class Play
 	public static List<string> Screen { get { return Program.Show(); } }
 
 	public static bool Shows(string line) { return Screen.Contains(line); }
+
+	// Runs the commands and returns what the game printed meanwhile.
+	public static string Printed(params string[] commands)
+	{
+		TextWriter console = Console.Out;
+		StringWriter printed = new StringWriter();
+		Console.SetOut(printed);
+		try { Play.Run(commands); }
+		finally { Console.SetOut(console); }
+		return printed.ToString();
+	}
+
+	// A proxy on 127.0.0.1: answering 200 to everything, or (offline) a closed port.
+	public static string Proxy(bool online)
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		string url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
+		if (!online) { listener.Stop(); return url; }
+		Task.Run(() =>
+		{
+			while (true)
+				using (TcpClient client = listener.AcceptTcpClient())
+				{
+					StreamReader request = new StreamReader(client.GetStream());
+					while (!string.IsNullOrEmpty(request.ReadLine())) { }
+					byte[] page = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 2\r\nConnection: close\r\n\r\nok");
+					client.GetStream().Write(page, 0, page.Length);
+				}
+		});
+		return url;
+	}
 }

@@ -18,17 +18,6 @@ public class StoreTests
 
 	static string Saved(string key) { return PlayerPrefs.HasKey(key) ? PlayerPrefs.GetInt(key).ToString() : "none"; }
 
-	// Runs the commands and returns what the game printed meanwhile.
-	static string Printed(params string[] commands)
-	{
-		TextWriter console = Console.Out;
-		StringWriter printed = new StringWriter();
-		Console.SetOut(printed);
-		try { Play.Run(commands); }
-		finally { Console.SetOut(console); }
-		return printed.ToString();
-	}
-
 	[Fact]
 	public void ItemUpgradeChargesSavesShowsAndTheGameUsesIt()
 	{
@@ -54,7 +43,7 @@ public class StoreTests
 		Assert.True(Play.Shows("text LastChanceInfo: - 1 last chance\n- Upgrade to 2"));
 		Assert.True(Play.Shows("text SuperButtonInfo: ACTIVE\nYou have 1"));
 		Assert.Equal("2 65 1 1", Saved("BaseMultiplier") + " " + Saved("ComboFreq") + " " + Saved("LastChance") + " " + Saved("SuperItemButton"));
-		Assert.Contains("Combo Freq = 65", Printed("tap Back", "wait 1", "tap Play", "wait 2"));
+		Assert.Contains("Combo Freq = 65", Play.Printed("tap Back", "wait 1", "tap Play", "wait 2"));
 		Assert.Equal("2 1", GameStats.itemsMultiplyer + " " + GameStats.LastChance);
 		Assert.True(Play.Shows("button SuperButton"));
 	}
@@ -84,46 +73,16 @@ public class StoreTests
 		Assert.Equal("none 499", Saved("Magnetic") + " " + Saved("Currency"));
 	}
 
-	// A small web server on 127.0.0.1 answering every request with a page; returns its proxy URL.
-	static string Server()
-	{
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		Task.Run(() =>
-		{
-			while (true)
-				using (TcpClient client = listener.AcceptTcpClient())
-				{
-					NetworkStream stream = client.GetStream();
-					StreamReader request = new StreamReader(stream);
-					while (!string.IsNullOrEmpty(request.ReadLine())) { }
-					byte[] page = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 2\r\nConnection: close\r\n\r\nok");
-					stream.Write(page, 0, page.Length);
-				}
-		});
-		return "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
-	}
-
-	// Offline is a proxy on a closed port of 127.0.0.1.
-	static string ClosedPort()
-	{
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-		listener.Stop();
-		return "http://127.0.0.1:" + port;
-	}
-
 	[Fact]
 	public void CoinsOfflineAlertOnlineUnpaidCreditsNothing()
 	{
 		OpenStore("Currency", 100);
 		try
 		{
-			Environment.SetEnvironmentVariable("http_proxy", ClosedPort());
-			Assert.Contains("alert: Failed | No internet connection | Ok", Printed("tap BuyCoins1000", "wait 1"));
-			Environment.SetEnvironmentVariable("http_proxy", Server());
-			string printed = Printed("tap BuyCoins1000", "wait 1");
+			Environment.SetEnvironmentVariable("http_proxy", Play.Proxy(false));
+			Assert.Contains("alert: Failed | No internet connection | Ok", Play.Printed("tap BuyCoins1000", "wait 1"));
+			Environment.SetEnvironmentVariable("http_proxy", Play.Proxy(true));
+			string printed = Play.Printed("tap BuyCoins1000", "wait 1");
 			Assert.Contains("billing: purchase of 1000 refused", printed);
 			Assert.DoesNotContain("alert:", printed);
 		}
@@ -138,7 +97,7 @@ public class StoreTests
 		OpenStore("Currency", 100);
 		try
 		{
-			Environment.SetEnvironmentVariable("http_proxy", Server());
+			Environment.SetEnvironmentVariable("http_proxy", Play.Proxy(true));
 			SocialMedia.billingPaid = true;
 			Play.Run("tap BuyCoins5000", "wait 1");
 		}

@@ -67,7 +67,7 @@ namespace UnityEngine
 				if (value == activeSelf) return;
 				activeSelf = value;
 				if (!InScene || Scene.building) return;
-				if (value) Scene.Wake(new List<GameObject> { this });
+				if (value) Scene.Activate(this);
 				else Scene.Sleep(this);
 			}
 		}

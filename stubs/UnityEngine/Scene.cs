@@ -72,6 +72,13 @@ namespace UnityEngine
 				if (b.enabled && !b.destroyed && b.gameObject.active) Enable(b);
 		}
 
+		// An object made active again: OnEnable on what was awake, Awake on what never was.
+		internal static void Activate(GameObject go)
+		{
+			foreach (Behaviour b in go.Components<Behaviour>()) if (b.awoken && b.enabled) Enable(b);
+			Wake(new List<GameObject> { go });
+		}
+
 		internal static void Enable(Behaviour b)
 		{
 			Call(b, "OnEnable", null, false);

@@ -43,7 +43,9 @@ public class tk2dAnimatedSprite : tk2dSprite
 		get { return frame; }
 	}
 
-	void Start()
+	// Each time the sprite is shown: the HUD's charging bar hides itself when its clip ends and is
+	// shown again for the next charge.
+	void OnEnable()
 	{
 		if (playAutomatically)
 			Play(0);
