@@ -47,7 +47,6 @@ namespace UnityEngine
 			set { localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
@@ -166,7 +165,6 @@ namespace UnityEngine
 					{
 						best = t;
 						hit.collider = c;
-						hit.distance = t;
 						hit.point = ray.origin + ray.direction * t;
 					}
 				}
@@ -277,7 +275,6 @@ namespace UnityEngine
 		}
 		public bool isDone { get { ((IAsyncResult)request).AsyncWaitHandle.WaitOne(); return true; } }
 		public string error { get { return !request.IsCompleted || request.Status == TaskStatus.RanToCompletion ? null : request.Exception.GetBaseException().Message; } }
-		public string text { get { return request.Status == TaskStatus.RanToCompletion ? request.Result : ""; } }
 	}
 
 	// Kept in a plain text file, written at each change: the path in PLAYERPREFS, else playerprefs.txt.
@@ -318,7 +315,6 @@ namespace UnityEngine
 		public static void DeleteAll() { Values.Clear(); Save(); }
 		public static void SetInt(string key, int value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
 		public static void SetFloat(string key, float value) { Set(key, value.ToString("R", CultureInfo.InvariantCulture)); }
-		public static void SetString(string key, string value) { Set(key, value.Replace("\n", " ")); }
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue)
 		{
@@ -331,6 +327,5 @@ namespace UnityEngine
 			float f;
 			return HasKey(key) && float.TryParse(Values[key], NumberStyles.Float, CultureInfo.InvariantCulture, out f) ? f : defaultValue;
 		}
-		public static string GetString(string key) { return HasKey(key) ? Values[key] : ""; }
 	}
 }

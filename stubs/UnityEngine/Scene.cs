@@ -257,8 +257,6 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class AsyncOperation { public bool isDone { get { return true; } } }
-
 	public static class Application
 	{
 		internal static readonly Dictionary<int, Action> builders = new Dictionary<int, Action>();
@@ -280,7 +278,7 @@ namespace UnityEngine
 		}
 
 		public static void LoadLevel(int level) { levelToLoad = level; }
-		public static AsyncOperation LoadLevelAsync(int level) { levelToLoad = level; return new AsyncOperation(); }
+		public static void LoadLevelAsync(int level) { levelToLoad = level; }
 		public static void Quit() { quitRequested = true; }
 	}
 
@@ -308,7 +306,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void LogWarning(object message) { Console.WriteLine(message); }
 		public static void LogError(object message) { Console.Error.WriteLine(message); }
 	}
 

@@ -10,10 +10,6 @@ public class tk2dAnimatedSprite : tk2dSprite
 		public string name;
 		public float length;
 
-		public Clip()
-		{
-		}
-
 		public Clip(string name, float length)
 		{
 			this.name = name;
@@ -28,20 +24,8 @@ public class tk2dAnimatedSprite : tk2dSprite
 	public AnimationCompleteDelegate animationCompleteDelegate;
 
 	int clipId;
-	int frame;
 	bool playing;
 	float clipTime;
-
-	// The clip playing or played last (null when there is none) and the frame SetFrame set.
-	public string clipName
-	{
-		get { return clipId >= 0 && clipId < clips.Length && clips[clipId] != null ? clips[clipId].name : null; }
-	}
-
-	public int currentFrame
-	{
-		get { return frame; }
-	}
 
 	// Each time the sprite is shown: the HUD's charging bar hides itself when its clip ends and is
 	// shown again for the next charge.
@@ -92,7 +76,6 @@ public class tk2dAnimatedSprite : tk2dSprite
 			return;
 		}
 		clipId = id;
-		frame = 0;
 		clipTime = 0;
 		playing = true;
 	}
@@ -102,9 +85,9 @@ public class tk2dAnimatedSprite : tk2dSprite
 		playing = false;
 	}
 
+	// Frames are not drawn.
 	public void SetFrame(int frame)
 	{
-		this.frame = frame;
 	}
 
 	public bool isPlaying()
