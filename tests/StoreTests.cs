@@ -1,10 +1,6 @@
 // Store (level 1), jobs 10 to 14: each opens the store from the main menu, taps its buy buttons
 // and reads the screen and the saved keys; then the rules the purchases rest on.
 using System;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
