@@ -2,7 +2,6 @@
 // Renderer, Light, audio, particles), the trigger checks of Physics, WWW and PlayerPrefs.
 // Headless: nothing is drawn or heard; audio only keeps time.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -11,7 +10,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		public Vector3 localPosition;
 		public Quaternion localRotation = Quaternion.identity;
@@ -52,7 +51,6 @@ namespace UnityEngine
 		public Vector3 right { get { return rotation * Vector3.right; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
-		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
 		public Vector3 InverseTransformPoint(Vector3 p)
@@ -226,7 +224,6 @@ namespace UnityEngine
 		public void Play() { playingUntil = clip == null ? -1 : Time.time + clip.length; }
 		public void Stop() { playingUntil = -1; }
 		public void PlayOneShot(AudioClip oneShot) { }
-		public void PlayOneShot(AudioClip oneShot, float volumeScale) { }
 		internal override void OnCloned() { base.OnCloned(); playingUntil = -1; }
 	}
 
