@@ -223,7 +223,7 @@ public static class Levels
 		tile = StoreTile(slider, -2100, "SuperButton");
 		SuperItemButtonStore superButton = tile.AddComponent<SuperItemButtonStore>();
 		superButton.img_active = Sprite(tile, "SuperButtonActive", "Active");
-		superButton.PriceText = Text(tile, "SuperButtonPrice", "");
+		superButton.PriceText = Text(tile, "SuperButtonPrice", "1000");
 		superButton.DiscribtionText = Text(tile, "SuperButtonInfo", "- Super ring and magnet\n  at one tap");
 		superButton.Price = 1000;
 
@@ -407,6 +407,7 @@ public static class Levels
 		superEffect.shieldEffect = sheild;
 		superEffect.motionBlur = motionBlur;
 		superEffect.ring = movement;
+		superEffect.targetSpeed = 8;
 		scaleDown.enabled = speed.enabled = magnet.enabled = repulsive.enabled = sheild.enabled = superEffect.enabled = false;
 
 		CameraFollow follow = mainCamera.AddComponent<CameraFollow>();
@@ -471,8 +472,8 @@ public static class Levels
 		obstacle.AddComponent<OnAirElectricity>();
 		MovingRing moving = Make("MovingRing", movingRing, 0, 0, 10).AddComponent<MovingRing>();
 		moving.axis = Vector3.forward;
-		moving.col1 = Obstacle(Make("Bar1", moving.gameObject, 0, 1.2f, 0), 1, 1).collider;
-		moving.col2 = Obstacle(Make("Bar2", moving.gameObject, 0, -1.2f, 0), 1, 1).collider;
+		moving.col1 = Obstacle(Make("Bar1", moving.gameObject, 0, 2, 0), 1, 1).collider;
+		moving.col2 = Obstacle(Make("Bar2", moving.gameObject, 0, -2, 0), 1, 1).collider;
 		Tunnel tunnelScript = Make("Tunnel", tunnel, 0, 0, 10).AddComponent<Tunnel>();
 		tunnelScript.one = Obstacle(Make("TunnelTop", tunnelScript.gameObject, 0, 2.5f, 0), 6, 2, 10).collider;
 		tunnelScript.two = Obstacle(Make("TunnelBottom", tunnelScript.gameObject, 0, -2.5f, 0), 6, 2, 10).collider;

@@ -103,6 +103,25 @@ public class GameTests
 		Assert.True(Play.Shows("button PlayAgain"));
 	}
 
+	// The level's moving ring block placed ahead of the ring: on the centre line both bars pass
+	// clear at 45 degrees; at a bar's height the pass costs one last chance.
+	[Fact]
+	public void APassThroughTheMovingRingCostsOneLastChanceAtMost()
+	{
+		StartGame("ShowHint", 0, "LastChance", 3);
+		GameObject prefab = Get<PathGenerator>().hardBlocks[0];
+		foreach (float[] heightAngle in new[] { new[] { 0f, 0f }, new[] { 1.5f, -30f } })
+		{
+			Vector3 at = new Vector3(0, 0, Ring.transform.position.z - 8);
+			Ring.transform.position = new Vector3(0, heightAngle[0], at.z + 8);
+			GameObject block = (GameObject)UnityEngine.Object.Instantiate(prefab, at, Quaternion.identity);
+			Array.Find(UnityEngine.Object.FindObjectsOfType<MovingRing>(), m => m.transform.parent == block.transform).transform.Rotate(0, 0, heightAngle[1]);
+			int before = GameStats.LastChance;
+			Play.Run("wait 2");
+			Assert.Equal(before - (heightAngle[0] == 0 ? 0 : 1), GameStats.LastChance);
+		}
+	}
+
 	[Fact]
 	public void EachPickUpRunsItsEffect()
 	{
@@ -133,6 +152,9 @@ public class GameTests
 		StartGame("ShowHint", 0, "SuperItemButton", 1);
 		Play.Run("tap SuperButton");
 		Assert.True(SuperEffect.isActive && MagnetEffect.isMagneticActive);
+		float z = Ring.transform.position.z;
+		Play.Run("wait 5");
+		Assert.True(Ring.speed > 7.5f && Ring.transform.position.z - z > 30, "super speed");
 		Assert.False(PlayerPrefs.HasKey("SuperItemButton"));
 		Assert.False(Play.Shows("button SuperButton"));
 		Play.Run("tap Pause", "tap Replay", "wait 0.1");

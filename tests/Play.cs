@@ -53,8 +53,9 @@ public static class Play
 		return printed.ToString();
 	}
 
-	// A proxy on 127.0.0.1: answering 200 to everything, or (offline) a closed port.
-	public static string Proxy(bool online)
+	// A proxy on 127.0.0.1: answering 200 to everything, silent (never answering), or (offline) a
+	// closed port.
+	public static string Proxy(bool online, bool silent = false)
 	{
 		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 		listener.Start();
@@ -67,6 +68,7 @@ public static class Play
 				{
 					StreamReader request = new StreamReader(client.GetStream());
 					while (!string.IsNullOrEmpty(request.ReadLine())) { }
+					if (silent) { request.ReadToEnd(); continue; }
 					byte[] page = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 2\r\nConnection: close\r\n\r\nok");
 					client.GetStream().Write(page, 0, page.Length);
 				}

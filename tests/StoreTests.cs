@@ -45,6 +45,15 @@ public class StoreTests
 	}
 
 	[Fact]
+	public void ABoughtSuperButtonKeepsItsPriceAndIsBoughtAgain()
+	{
+		OpenStore("Currency", 1000, "SuperItemButton", 1);
+		Assert.True(Play.Shows("text SuperButtonPrice: 1000"));
+		Play.Run("tap BuySuperButton", "wait 0.1");
+		Assert.True(Play.Shows("text Currency: 0") && Play.Shows("text SuperButtonInfo: ACTIVE\nYou have 2"));
+	}
+
+	[Fact]
 	public void RingIsBoughtSelectedAndShownInTheGame()
 	{
 		OpenStore("Currency", 1000);
@@ -70,12 +79,14 @@ public class StoreTests
 	}
 
 	[Fact]
-	public void CoinsOfflineAlertOnlineUnpaidCreditsNothing()
+	public void CoinsOfflineOrUnansweredAlertOnlineUnpaidCreditsNothing()
 	{
 		OpenStore("Currency", 100);
 		try
 		{
 			Environment.SetEnvironmentVariable("http_proxy", Play.Proxy(false));
+			Assert.Contains("alert: Failed | No internet connection | Ok", Play.Printed("tap BuyCoins1000", "wait 1"));
+			Environment.SetEnvironmentVariable("http_proxy", Play.Proxy(true, silent: true));
 			Assert.Contains("alert: Failed | No internet connection | Ok", Play.Printed("tap BuyCoins1000", "wait 1"));
 			Environment.SetEnvironmentVariable("http_proxy", Play.Proxy(true));
 			string printed = Play.Printed("tap BuyCoins1000", "wait 1");

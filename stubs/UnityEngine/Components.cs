@@ -271,7 +271,7 @@ namespace UnityEngine
 			});
 		}
 		public bool isDone { get { ((IAsyncResult)request).AsyncWaitHandle.WaitOne(); return true; } }
-		public string error { get { return !request.IsCompleted || request.Status == TaskStatus.RanToCompletion ? null : request.Exception.GetBaseException().Message; } }
+		public string error { get { return !request.IsCompleted || request.Status == TaskStatus.RanToCompletion ? null : (request.Exception == null ? "The request timed out" : request.Exception.GetBaseException().Message); } }
 	}
 
 	// Kept in a plain text file, written at each change: the path in PLAYERPREFS, else playerprefs.txt.
