@@ -153,7 +153,7 @@ public static class Levels
 		return help;
 	}
 
-	// A menu prefab with the camera anchor its script slides.
+	// A menu or screen prefab with the camera anchor its script slides.
 	static GameObject MenuPrefab(string name)
 	{
 		GameObject menu = Prefab(name);
@@ -176,8 +176,7 @@ public static class Levels
 	// energy units slides it up to the energy unit tiles at the bottom (y = 3300).
 	static GameObject StoreMenu()
 	{
-		GameObject menu = Prefab("StoreMenu");
-		menu.AddComponent<tk2dCameraAnchor>();
+		GameObject menu = MenuPrefab("StoreMenu");
 		menu.AddComponent<AudioSource>();
 		StoreManager store = menu.AddComponent<StoreManager>();
 		store.Currency = Text(menu, "Currency", "0");
@@ -495,8 +494,7 @@ public static class Levels
 	// achievements of this run, and its buttons.
 	static GameObject LevelCleared()
 	{
-		GameObject screen = Prefab("LevelCleared");
-		screen.AddComponent<tk2dCameraAnchor>();
+		GameObject screen = MenuPrefab("LevelCleared");
 		screen.AddComponent<AudioSource>().clip = Clip("LevelEnd");
 		HUD_levelCleared cleared = screen.AddComponent<HUD_levelCleared>();
 		cleared.Score = Text(screen, "LevelScore", "0");
@@ -522,8 +520,7 @@ public static class Levels
 	// The loading screen that levels 1 and 2 show before loading the other.
 	static GameObject LoadingPrefab()
 	{
-		GameObject loading = Prefab("Loading");
-		loading.AddComponent<tk2dCameraAnchor>();
+		GameObject loading = MenuPrefab("Loading");
 		loading.AddComponent<LoadingScreen>();
 		loading.AddComponent<LoadingTIme>().text = Text(loading, "LoadingTime", "");
 		return loading;

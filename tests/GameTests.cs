@@ -115,7 +115,7 @@ public class GameTests
 			Vector3 at = new Vector3(0, 0, Ring.transform.position.z - 8);
 			Ring.transform.position = new Vector3(0, heightAngle[0], at.z + 8);
 			GameObject block = (GameObject)UnityEngine.Object.Instantiate(prefab, at, Quaternion.identity);
-			Array.Find(UnityEngine.Object.FindObjectsOfType<MovingRing>(), m => m.transform.parent == block.transform).transform.Rotate(0, 0, heightAngle[1]);
+			block.GetComponentsInChildren<MovingRing>()[0].transform.Rotate(0, 0, heightAngle[1]);
 			int before = GameStats.LastChance;
 			Play.Run("wait 2");
 			Assert.Equal(before - (heightAngle[0] == 0 ? 0 : 1), GameStats.LastChance);

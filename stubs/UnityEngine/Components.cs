@@ -130,7 +130,7 @@ namespace UnityEngine
 					touching.Remove(pair);
 					Send(pair.Key, pair.Value, "OnTriggerExit");
 				}
-			foreach (Collider body in all.ToArray())
+			foreach (Collider body in all)
 			{
 				if (body.GetComponent<Rigidbody>() == null) continue;
 				foreach (Collider other in all)
