@@ -83,9 +83,9 @@ public class AboutMenu : MonoBehaviour {
 		Destroy(gameObject, 0.7f);
 	}
 
-	void FixedUpdate()
+	void LateUpdate()
 	{
-		if (Input.GetKey(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			GameObject.Find("OpitionsMenu(Clone)").SendMessage("setBack");				
 		}

@@ -43,7 +43,7 @@ public class AchievementMenu : MonoBehaviour
 		Destroy(gameObject, 0.7f);
 	}
 
-	void FixedUpdate()
+	void LateUpdate()
 	{
 	if (Input.GetKeyDown(KeyCode.Escape))
 			{

@@ -74,7 +74,7 @@ public class NewMainMenu : MonoBehaviour {
 			}
 		}
 		
-		void FixedUpdate()
+		void LateUpdate()
 		{
 			if (Input.GetKeyDown(KeyCode.Escape))				
 			{

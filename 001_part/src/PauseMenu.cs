@@ -30,7 +30,7 @@ public class PauseMenu : MonoBehaviour
 		triggerShowPauseMenu = false;
 	}
 	
-	void FixedUpdate()
+	void Update()
 	{
 		if(Input.GetKeyUp(KeyCode.Escape) && !InGameOptions)
 		{

@@ -124,7 +124,7 @@ public class SoundMenu : MonoBehaviour
 		Destroy(gameObject,0.7f);	
 	}
 	
-	void FixedUpdate()
+	void LateUpdate()
 	{
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{

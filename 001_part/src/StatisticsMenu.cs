@@ -93,7 +93,7 @@ public class StatisticsMenu : MonoBehaviour {
 	{
 	}
 	
-	void FixedUpdate()
+	void LateUpdate()
 	{
 		
 		if(Input.GetKeyDown(KeyCode.Escape))

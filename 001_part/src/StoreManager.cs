@@ -129,9 +129,9 @@ public class StoreManager : MonoBehaviour {
 		Destroy(gameObject, 0.5f);
 	}
 	
-	void FixedUpdate(){
+	void LateUpdate(){
 		// Escape sends the same message the back button sends to the GUI camera.
-		if(Input.GetKey(KeyCode.Escape)){
+		if(Input.GetKeyDown(KeyCode.Escape)){
 			cam2d.SendMessage("setBackToMain");
 		}
 	}

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's player loop: one tick is 0.02 s of game time and runs pending
-// Starts, FixedUpdate, trigger events, Update, coroutines, due Destroys, then a requested level
-// load. Deterministic and single-threaded; no wall clock.
+// Starts, FixedUpdate, trigger events, Update, coroutines, LateUpdate, due Destroys, then a
+// requested level load. Deterministic and single-threaded; no wall clock.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -117,6 +117,7 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in Behaviours()) if (Runs(b)) Call(b, "Update", null, false);
 			foreach (Coroutine c in coroutines.ToArray()) if (!c.done && c.resumeTick <= tick && Time.time >= c.resumeTime - 1e-4f && (c.waitFor == null || c.waitFor())) Step(c);
 			coroutines.RemoveAll(c => c.done);
+			foreach (MonoBehaviour b in Behaviours()) if (Runs(b)) Call(b, "LateUpdate", null, false);
 			foreach (KeyValuePair<Object, float> d in destroys.ToArray())
 				if (Time.time >= d.Value - 1e-4f) { destroys.Remove(d); DestroyNow(d.Key); }
 			Input.EndTick();
