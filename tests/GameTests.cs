@@ -195,6 +195,8 @@ public class GameTests
 		Assert.True(Play.Shows("button Sound"));
 		Play.Run("tap Back", "wait 1");
 		Assert.False(Play.Shows("button Sound"));
+		Play.Run("tap InGameOptions", "wait 1", "key Escape", "wait 1");
+		Assert.True(!Play.Shows("button Sound") && Play.Shows("sprite Pause: Play"));
 		Play.Run("tap Replay", "wait 0.1");
 		Assert.True(!GameMind.PauseGame && GameStats.TotalLevelDistanceTravled < 1 && PlayerPrefs.HasKey("TotalDistance"));
 		float time = PlayerPrefs.GetFloat("TotalTime");
@@ -328,6 +330,17 @@ public class GameTests
 		GameStats.AvidedObstacles = 10;
 		Play.Run("wait 1");
 		Assert.Equal(0, GameStats.BonusCurrency);
+	}
+
+	[Fact]
+	public void TheLastEnergyAndDistanceAchievementsComeAtTheFiguresTheyName()
+	{
+		StartGame("ShowHint", 0);
+		GameStats.LevelCurrency = 6000;
+		GameStats.TotalLevelDistanceTravled = 1501;
+		Play.Run("wait 0.1");
+		Assert.Equal(2, PlayerPrefs.GetInt("Energyholic"));
+		Assert.Equal(2, PlayerPrefs.GetInt("Athlete"));
 	}
 
 	[Fact]

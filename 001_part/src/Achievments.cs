@@ -295,7 +295,7 @@ public class AchievmentsManager : MonoBehaviour
 
             if (!Energyholic.IsObtained())
             {
-                if (GameStats.LevelCurrency+GameStats.BonusCurrency >= 8000)
+                if (GameStats.LevelCurrency+GameStats.BonusCurrency >= 6000)
                 {
                     Energyholic.Obtained();
 
@@ -322,7 +322,7 @@ public class AchievmentsManager : MonoBehaviour
 
             if (!Athletics.IsObtained())
             {
-                if (GameStats.TotalLevelDistanceTravled >2000)
+                if (GameStats.TotalLevelDistanceTravled >1500)
                 {
                     Athletics.Obtained();
 

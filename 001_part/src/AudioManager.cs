@@ -31,20 +31,17 @@ public class AudioManager : MonoBehaviour
             case PlaySound.PathHit:
 			audio.volume=2;
                 audio.PlayOneShot(PathHit);
-                if (!audio.isPlaying)
-                { soundToPlay = PlaySound.None; }
+                soundToPlay = PlaySound.None;
                 break;
             case PlaySound.EnergySucker:
             audio.volume=2;
                 audio.PlayOneShot(EnergySucker);
-                if (!audio.isPlaying)
-                { soundToPlay = PlaySound.None; }
+                soundToPlay = PlaySound.None;
                 break;
             case PlaySound.Charger:
             audio.volume=2;
                 audio.PlayOneShot(Charger);
-                if (!audio.isPlaying)
-                { soundToPlay = PlaySound.None; }
+                soundToPlay = PlaySound.None;
                 break;
             case PlaySound.EnergyUnit:
             audio.volume=0.3f;
@@ -55,15 +52,13 @@ public class AudioManager : MonoBehaviour
             audio.volume=2;
                 audio.PlayOneShot(goodItemCollect);
 
-                if (!audio.isPlaying)
-                { soundToPlay = PlaySound.None; }
+                soundToPlay = PlaySound.None;
                 break;
             case PlaySound.BadItem:
             audio.volume=2;
                 audio.PlayOneShot(badItemCollect);
 
-                if (!audio.isPlaying)
-                { soundToPlay = PlaySound.None; }
+                soundToPlay = PlaySound.None;
                 break;
         }
     }

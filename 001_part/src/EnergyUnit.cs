@@ -21,6 +21,7 @@ public class EnergyUnit : MonoBehaviour
 
 
     private bool goBack;
+    private bool killed;
     private float timer;
 
     void Start()
@@ -60,7 +61,11 @@ public class EnergyUnit : MonoBehaviour
             Circle.localScale = Vector3.Lerp(Circle.localScale, Vector3.zero, Time.deltaTime * 10);
         }
 
-        StartCoroutine(Kill(0.2f));
+        if (!killed)
+        {
+            killed = true;
+            StartCoroutine(Kill(0.2f));
+        }
     }
 
     private void Magnet()

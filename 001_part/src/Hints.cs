@@ -159,7 +159,7 @@ IEnumerator ShowHints()
 		switch (index)
 		{
 			case 0:			
-									SpeedText.gameObject.active = false;
+									SlowText.gameObject.active = false;
 
 						playState = PlayState.LeftRight;
 							print( playState+ "  "+ index);
@@ -167,7 +167,7 @@ IEnumerator ShowHints()
 			
 			case 1:
 							playState = PlayState.Slow;
-							TurnLeftRightText.gameObject.active = false;
+							SpeedText.gameObject.active = false;
 								print( playState+ "  "+ index);
 			break;
 			

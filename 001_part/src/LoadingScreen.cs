@@ -17,7 +17,7 @@ public class LoadingScreen : MonoBehaviour
 
 		transform.parent = cam2d.transform;
 
-		transform.position = new Vector3(transform.position.x, transform.position.z, 273.33f);
+		transform.position = new Vector3(transform.position.x, transform.position.y, 273.33f);
 	}
 
 	// Update is called once per frame

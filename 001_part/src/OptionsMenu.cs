@@ -192,16 +192,16 @@ public class OptionsMenu : MonoBehaviour
 		print("CLEARED");
 	}
 	
-	void FixedUpdate()
+	void LateUpdate()
 	{
 		
 		if(newMessage == null)
 		{
-			if(Input.GetKeyDown(KeyCode.Escape))
+			if(Input.GetKeyUp(KeyCode.Escape))
 			{
 				if(all[0].color.a >= 0.9)
 				{
-					cam2d.SendMessage("setBackToMain");
+					back.targetObject.SendMessage(back.messageName);
 				}
 			}
 		}

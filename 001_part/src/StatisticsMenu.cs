@@ -50,7 +50,7 @@ public class StatisticsMenu : MonoBehaviour {
 			val = val/60;
 			string minutes = val.ToString();
 			if(minutes.Length > 3)
-				minutes = minutes.Remove(3);
+				minutes = minutes.Remove(Mathf.Max(3, minutes.Split('.')[0].Length));
 			TotalTimeText.text = minutes + " Minutes";
 		}
 		else
