@@ -1,6 +1,5 @@
 /*
- * The parts of FixRingPosition that FixRingPosition.cs lacks: an explicit parameterless
- * constructor and an empty Main.
+ * FixRingPosition's explicit parameterless constructor and its empty Main.
  */
 public partial class FixRingPosition
 {
