@@ -1,4 +1,4 @@
-// Level 2, the game: one test per job (15 to 25), each from the start through `tap Play`, then
+// Level 2, the game: one test per job, each from the start through `tap Play`, then
 // the rules those jobs rest on.
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
-// Menus (level 1), jobs 1 to 9: each boots to the main menu, taps through a screen and reads the
-// screen and the saved keys; then the rules the menus rest on.
+// Menus (level 1): one test per job, each booting to the main menu, tapping through a screen and
+// reading the screen and the saved keys; then the rules the menus rest on.
 using UnityEngine;
 using Xunit;
 
@@ -18,7 +18,7 @@ public class MenuTests
 	static AudioSource Music { get { return GameObject.FindGameObjectWithTag("MusicSound").audio; } }
 
 	[Fact]
-	public void Job1_BootLoadsAchievementsThenShowsTheMainMenu()
+	public void BootLoadsAchievementsThenShowsTheMainMenu()
 	{
 		Boot("Hero", 2);
 		Assert.True(AchievmentsManager.Hero.IsObtained());
@@ -29,7 +29,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job2_MainMenuOpensEachScreenAsksBeforeQuittingAndPlays()
+	public void MainMenuOpensEachScreenAsksBeforeQuittingAndPlays()
 	{
 		Boot();
 		foreach (string[] screen in new[] { new[] { "Store", "StoreMenu" }, new[] { "Options", "OpitionsMenu" },
@@ -53,7 +53,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job3_OptionsOpenTheirScreensAndResetDeletesSavedData()
+	public void OptionsOpenTheirScreensAndResetDeletesSavedData()
 	{
 		Boot("HighScore", 500);
 		Play.Run("tap Options", "wait 1");
@@ -74,7 +74,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job4_SoundAndMusicToggleSaveAndStopTheMusic()
+	public void SoundAndMusicToggleSaveAndStopTheMusic()
 	{
 		Boot();
 		Play.Run("tap Options", "wait 1", "tap Sound", "wait 1");
@@ -90,7 +90,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job5_AFingerOnTheBarSetsTheSensitivitySavedOnLeaving()
+	public void AFingerOnTheBarSetsTheSensitivitySavedOnLeaving()
 	{
 		Boot();
 		Play.Run("tap Options", "wait 1", "tap Controls", "wait 1", "touch 351 240", "wait 0.1", "release");
@@ -105,7 +105,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job6_AboutOpensAndBackOrEscapeReturns()
+	public void AboutOpensAndBackOrEscapeReturns()
 	{
 		Boot();
 		Play.Run("tap Options", "wait 1");
@@ -119,7 +119,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job7_HelpStepsThroughPagesAndInTheGameCanBeClosedForGood()
+	public void HelpStepsThroughPagesAndInTheGameCanBeClosedForGood()
 	{
 		Boot();
 		Play.Run("tap Options", "wait 1", "tap Help", "wait 1");
@@ -139,7 +139,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job8_TilesShowGoldLockedAndNew()
+	public void TilesShowGoldLockedAndNew()
 	{
 		Boot("Hero", 2, "FreeWay", 1);
 		Play.Run("tap Achievements", "wait 1");
@@ -151,7 +151,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Job9_StatisticsShowTheSavedFigures()
+	public void StatisticsShowTheSavedFigures()
 	{
 		Boot("HighScore", 1200, "Currency", 350, "TotalTime", 125f, "TotalDistance", 812.5f, "Hero", 1, "FreeWay", 2);
 		Play.Run("tap Stats", "wait 1");

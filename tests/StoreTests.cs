@@ -1,5 +1,5 @@
-// Store (level 1), jobs 10 to 14: each opens the store from the main menu, taps its buy buttons
-// and reads the screen and the saved keys; then the rules the purchases rest on.
+// Store (level 1): one test per job, each opening the store from the main menu, tapping its buy
+// buttons and reading the screen and the saved keys; then the rules the purchases rest on.
 using System;
 using UnityEngine;
 using Xunit;
