@@ -59,8 +59,8 @@ public class ElectricRing : MonoBehaviour
 	void TurnOffElectricity()
 	{
 			one.renderer.enabled = false;
-			two.renderer.enabled = two.renderer.enabled = false;
-			three.renderer.enabled = three.renderer.enabled = false;
+			two.renderer.enabled = false;
+			three.renderer.enabled = false;
 			
 			if(collider.enabled)
 			{
@@ -79,8 +79,8 @@ public class ElectricRing : MonoBehaviour
 			audio.Play();
 		
         one.renderer.enabled = true;
-        two.renderer.enabled = two.renderer.enabled = true;
-        three.renderer.enabled = three.renderer.enabled = true;
+        two.renderer.enabled = true;
+        three.renderer.enabled = true;
 			
 		if(!collider.enabled)
 		{

@@ -34,7 +34,6 @@ public class GameStats : MonoBehaviour
 	private static int EnergUnitValue;
 	private static int baseMultiplier;
 	private static int comboCounter;
-	private static Dictionary<string, int> al;
 	private static int comboFreq;
 	
 	private int distanceMultiplyer;

@@ -32,7 +32,6 @@ static bool PlaySound;
 public GameObject badge;
 
 public static HUD_achDisplay instance;
-static Dictionary<string,int> ao;
 enum Type
 {
 	 Ach,

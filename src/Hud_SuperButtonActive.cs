@@ -39,6 +39,6 @@ public class Hud_SuperButtonActive : MonoBehaviour
 			PlayerPrefs.SetInt("SuperItemButton", x);
 
 
-		gameObject.active = false; ;
+		gameObject.active = false;
 	}
 }
